@@ -58,16 +58,13 @@ namespace UnityEngine
             Application.isEditor = false; Application.loadedLevel = 0; Application.loadedLevelName = null;
         }
 
-        internal static object Call(MonoBehaviour b, string method, object[] args = null)
-        {
-            return b.GetType().GetMethod(method, Flags)?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);
-        }
+        internal static MethodInfo Method(MonoBehaviour b, string name) => b.GetType().GetMethod(name, Flags);
 
-        internal static bool Send(MonoBehaviour b, string method, object value)
+        /// <summary>Calls the method if b has it, with value when it takes one.</summary>
+        internal static object Call(MonoBehaviour b, string method, object value = null)
         {
-            MethodInfo m = b.GetType().GetMethod(method, Flags);
-            m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new[] { value }, null);
-            return m != null;
+            MethodInfo m = Method(b, method);
+            return m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new[] { value }, null);
         }
 
         internal static void Awaken(MonoBehaviour b)
@@ -172,9 +169,9 @@ namespace UnityEngine
         /// <summary>Calls the method on every MonoBehaviour of this object, with value when it takes one.</summary>
         public void SendMessage(string methodName, object value)
         {
-            bool received = false;
-            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList()) received |= Engine.Send(b, methodName, value);
-            if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            MonoBehaviour[] receivers = components.OfType<MonoBehaviour>().Where(b => Engine.Method(b, methodName) != null).ToArray();
+            foreach (MonoBehaviour b in receivers) Engine.Call(b, methodName, value);
+            if (receivers.Length == 0) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.activeSelf && g.name == name);
