@@ -513,9 +513,9 @@ public class GameMaster : MonoBehaviour
                 GameOverPanel.gameObject.SetActive(false);
                 LevelCompletPanel.gameObject.SetActive(false);
                 TimeLeft -= Time.deltaTime;
-                // For example, TimeLeft 125.4 gives min 2 and sec 5.4, shown as "02:05".
+                // For example, TimeLeft 125.4 gives min 2 and sec 5, shown as "02:05".
                 float min = Mathf.Floor(TimeLeft / 60);
-                float sec = TimeLeft % 60;
+                float sec = Mathf.Floor(TimeLeft % 60);
                 TimerTex.text = string.Format("{0:00}:{1:00}", min, sec);
                 enemyLeft.text = totalEnemy.ToString();               
 
@@ -1042,7 +1042,7 @@ public class GameMaster : MonoBehaviour
         AudioSource[] audios = FindObjectsOfType<AudioSource>() as AudioSource[];
         foreach (AudioSource si in audios)
         {
-            si.mute = true;
+            si.mute = false;
         }
         Time.timeScale = 1f;
         // Moving the player back to StartPoint keeps them away from the spot where they died.

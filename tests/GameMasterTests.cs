@@ -212,6 +212,7 @@ public class GameMasterTests : SceneTest
         Assert.Equal(100, m.PlayerHealth.hitPoints);
         Assert.Equal(m.StartPoint.transform.position, m.PlayerHealth.transform.position);
         Assert.Equal(1, Time.timeScale);
+        AllMuted(false);
     }
 
     [Fact]

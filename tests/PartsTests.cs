@@ -232,7 +232,7 @@ public class KitTests : SceneTest
     {
         System.Console.SetIn(new System.IO.StringReader("Deer1(Clone) OnCollisionEnter\nwait 1\nGameManager PausedHere\nwait 1\n"));
         Assert.Equal(0, Program.Main(new[] { "jungle", "2" }));
-        Assert.Contains("[PausePanel] time 01:39, enemies 4", log.ToString());
+        Assert.Contains("[PausePanel] time 01:38, enemies 4", log.ToString());
         Assert.Equal(2, Program.Main(new[] { "jungle", "15" }));
     }
 }
