@@ -546,7 +546,7 @@ public class GameMaster : MonoBehaviour
                 // moment, then swaps the top banner for three native banners and a full-screen ad.
                 if (togle)
                 {
-                    AudioSource[] audios = FindObjectsOfType<AudioSource>() as AudioSource[];
+                    AudioSource[] audios = FindObjectsOfType<AudioSource>();
                     foreach (AudioSource si in audios)
                     {
                         si.mute = true;
@@ -771,7 +771,7 @@ public class GameMaster : MonoBehaviour
 
                 if (togle)
                 {
-                    AudioSource[] audios = FindObjectsOfType<AudioSource>() as AudioSource[];
+                    AudioSource[] audios = FindObjectsOfType<AudioSource>();
                     foreach (AudioSource si in audios)
                     {
                         si.mute = true;
@@ -836,7 +836,7 @@ public class GameMaster : MonoBehaviour
     {
 
 
-        AudioSource[] audios = FindObjectsOfType<AudioSource>() as AudioSource[];
+        AudioSource[] audios = FindObjectsOfType<AudioSource>();
         foreach (AudioSource si in audios)
         {
             si.mute = true;
@@ -863,7 +863,7 @@ public class GameMaster : MonoBehaviour
         Time.timeScale = 0;
        
         
-        AudioSource[] audios = FindObjectsOfType<AudioSource>() as AudioSource[];
+        AudioSource[] audios = FindObjectsOfType<AudioSource>();
         foreach (AudioSource si in audios)
         {
             si.mute = true;
@@ -875,7 +875,7 @@ public class GameMaster : MonoBehaviour
         Time.timeScale = 1f;
      
         
-        AudioSource[] audios = FindObjectsOfType<AudioSource>() as AudioSource[];
+        AudioSource[] audios = FindObjectsOfType<AudioSource>();
         foreach (AudioSource si in audios)
         {
             si.mute = false;
@@ -895,7 +895,7 @@ public class GameMaster : MonoBehaviour
         AdsManager.Instance.ShowBannerAtTopCenter();
         
 
-        AudioSource[] audios = FindObjectsOfType<AudioSource>() as AudioSource[];
+        AudioSource[] audios = FindObjectsOfType<AudioSource>();
         foreach (AudioSource si in audios)
         {
             si.mute = false;
@@ -925,7 +925,7 @@ public class GameMaster : MonoBehaviour
 
         // This enables listeners, but the mute set by the end screens is applied to each
         // AudioSource. The reload re-creates the scene's sources anyway.
-        AudioListener[] audios = FindObjectsOfType<AudioListener>() as AudioListener[];
+        AudioListener[] audios = FindObjectsOfType<AudioListener>();
         foreach (AudioListener si in audios)
         {
             si.enabled = true;
@@ -937,7 +937,7 @@ public class GameMaster : MonoBehaviour
     public void MenuBack()
     {
       
-        AudioListener[] audios = FindObjectsOfType<AudioListener>() as AudioListener[];
+        AudioListener[] audios = FindObjectsOfType<AudioListener>();
         foreach (AudioListener si in audios)
         {
             si.enabled = true;
@@ -1039,7 +1039,7 @@ public class GameMaster : MonoBehaviour
         // 100.
         PlayerHealth.hitPoints += 100 - PlayerHealth.hitPoints;
 
-        AudioSource[] audios = FindObjectsOfType<AudioSource>() as AudioSource[];
+        AudioSource[] audios = FindObjectsOfType<AudioSource>();
         foreach (AudioSource si in audios)
         {
             si.mute = false;
