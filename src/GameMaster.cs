@@ -474,11 +474,11 @@ public class GameMaster : MonoBehaviour
         // hitPoints is read as a value out of 100. For example, 75 gives a fill of 0.75.
         health = PlayerHealth.hitPoints;
 
-        float m = PlayerHealth.hitPoints;
-        healthimage.fillAmount = m / 100;
+        float hitPoints = PlayerHealth.hitPoints;
+        healthimage.fillAmount = hitPoints / 100;
 
         // The label shows whole points, so 42.8 displays as "42".
-        HealthText.text = Mathf.Floor((m)).ToString();
+        HealthText.text = Mathf.Floor((hitPoints)).ToString();
 
         // Health at or below 5.1 counts as dead. Running out of time or dying ends the game only
         // while deer remain, so killing the last deer cannot also trigger game over.
@@ -547,9 +547,9 @@ public class GameMaster : MonoBehaviour
                 if (togle)
                 {
                     AudioSource[] audios = FindObjectsOfType<AudioSource>();
-                    foreach (AudioSource si in audios)
+                    foreach (AudioSource source in audios)
                     {
-                        si.mute = true;
+                        source.mute = true;
                     }
                     if (togle)
                     {
@@ -772,9 +772,9 @@ public class GameMaster : MonoBehaviour
                 if (togle)
                 {
                     AudioSource[] audios = FindObjectsOfType<AudioSource>();
-                    foreach (AudioSource si in audios)
+                    foreach (AudioSource source in audios)
                     {
-                        si.mute = true;
+                        source.mute = true;
                     }
 
                     togle = false;
@@ -837,9 +837,9 @@ public class GameMaster : MonoBehaviour
 
 
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource si in audios)
+        foreach (AudioSource source in audios)
         {
-            si.mute = true;
+            source.mute = true;
         }
 
         admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(310, 80), admob.AdPosition.TOP_RIGHT, 0, "ca-app-pub-XXXXXXXXXXXXXXXX/NATIVE_AD_UNIT_1", "Native1");
@@ -864,9 +864,9 @@ public class GameMaster : MonoBehaviour
        
         
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource si in audios)
+        foreach (AudioSource source in audios)
         {
-            si.mute = true;
+            source.mute = true;
         }
     }
 
@@ -876,9 +876,9 @@ public class GameMaster : MonoBehaviour
      
         
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource si in audios)
+        foreach (AudioSource source in audios)
         {
-            si.mute = false;
+            source.mute = false;
         }
     }
 
@@ -896,9 +896,9 @@ public class GameMaster : MonoBehaviour
         
 
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource si in audios)
+        foreach (AudioSource source in audios)
         {
-            si.mute = false;
+            source.mute = false;
         }
         // Checks the panel's own active flag rather than its parents, so it reflects the last
         // SetActive call made in Update.
@@ -925,10 +925,10 @@ public class GameMaster : MonoBehaviour
 
         // This enables listeners, but the mute set by the end screens is applied to each
         // AudioSource. The reload re-creates the scene's sources anyway.
-        AudioListener[] audios = FindObjectsOfType<AudioListener>();
-        foreach (AudioListener si in audios)
+        AudioListener[] listeners = FindObjectsOfType<AudioListener>();
+        foreach (AudioListener listener in listeners)
         {
-            si.enabled = true;
+            listener.enabled = true;
         }
         Time.timeScale = 1f;
       
@@ -937,10 +937,10 @@ public class GameMaster : MonoBehaviour
     public void MenuBack()
     {
       
-        AudioListener[] audios = FindObjectsOfType<AudioListener>();
-        foreach (AudioListener si in audios)
+        AudioListener[] listeners = FindObjectsOfType<AudioListener>();
+        foreach (AudioListener listener in listeners)
         {
-            si.enabled = true;
+            listener.enabled = true;
         }
         admob.Admob.Instance().removeNativeBanner("Native1");
         admob.Admob.Instance().removeNativeBanner("Native2");
@@ -1040,9 +1040,9 @@ public class GameMaster : MonoBehaviour
         PlayerHealth.hitPoints += 100 - PlayerHealth.hitPoints;
 
         AudioSource[] audios = FindObjectsOfType<AudioSource>();
-        foreach (AudioSource si in audios)
+        foreach (AudioSource source in audios)
         {
-            si.mute = false;
+            source.mute = false;
         }
         Time.timeScale = 1f;
         // Moving the player back to StartPoint keeps them away from the spot where they died.
