@@ -38,7 +38,7 @@ public class DeerAi : MonoBehaviour
         // GameObject.Find returns null when "Waypoint1" to "Waypoint20" is missing, which leaves a
         // null entry that may be picked later.
         Targets = new GameObject[20];
-        for (int i = 0; i < 20; i++)
+        for (int i = 0; i < Targets.Length; i++)
         {
             Targets[i] = GameObject.Find("Waypoint" + (i + 1));
         }
